@@ -1,4 +1,4 @@
-// The engine's part: the scene, its start, typed button presses and waits.
+// The engine's part: the scene, its start, button presses and waits.
 using System;
 using System.Reflection;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, with Time.Advance for the host's loop.
+// Stand-in for the Unity engine, plus Time.Advance for the host.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,8 +66,7 @@ public class GameObject
 
 	public T AddComponent<T>() where T : Component, new()
 	{
-		T component = new T();
-		component.gameObject = this;
+		T component = new T { gameObject = this };
 		components.Add(component);
 		return component;
 	}
@@ -94,8 +93,7 @@ public static class Time
 		float end = time + seconds;
 		while (waiting.Count > 0 && waiting[0].end <= end)
 		{
-			IEnumerator routine = waiting[0].routine;
-			time = waiting[0].end;
+			(time, IEnumerator routine) = waiting[0];
 			waiting.RemoveAt(0);
 			Resume(routine);
 		}

@@ -13,6 +13,8 @@ public class HUDTests
 	[Fact]
 	public void StartShowsLevelAndBanner()
 	{
+		GoogleMobileAdsScript.HideBanner();
+		hud = Example.LoadScene("2");
 		Shows("^Level 2, bg[12],.* shown: setting,.* banner True");
 	}
 
