@@ -7,13 +7,13 @@ public static class Example
 {
 	public static GameManagerHUD LoadScene(string level)
 	{
-		Application.levels = new string[] { "0.Menu", "1", "2", "3" };
+		Application.levels = new[] { "0.Menu", "1", "2", "3" };
 		Application.LoadLevel(level);
 		GameObject panel = new GameObject("GameManagerPanel");
 		panel.AddComponent<AudioPlayer>().bgmSource = panel.AddComponent<AudioSource>();
 		GameManagerHUD hud = new GameObject("HUD").AddComponent<GameManagerHUD>();
 		hud.bgSprite = new SpriteRenderer();
-		hud.listBg = new Sprite[] { new Sprite { name = "bg1" }, new Sprite { name = "bg2" } };
+		hud.listBg = new[] { new Sprite { name = "bg1" }, new Sprite { name = "bg2" } };
 		hud.bonusWindow = new GameObject("bonus");
 		hud.gameOverWindow = new GameObject("game-over");
 		hud.hudDetails = new HUDDetails { lblLevel = new UILabel(), lblScore = new UILabel(), lblMove = new UILabel(), lblTime = new UILabel(), btnSetting = new GameObject("setting"), optionTweenPos = new GameObject("option").AddComponent<TweenPosition>(), optionTweenAlpha = new TweenAlpha(), spriteSound = new UISprite { spriteName = "fx-on" }, spriteMusic = new UISprite { spriteName = "music-on" } };
@@ -21,7 +21,7 @@ public static class Example
 		win.star1.SetActive(false);
 		win.star2.SetActive(false);
 		win.star3.SetActive(false);
-		foreach (string method in new string[] { "Awake", "Start" })
+		foreach (string method in new[] { "Awake", "Start" })
 		{
 			typeof(GameManagerHUD).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(hud, null);
 		}
