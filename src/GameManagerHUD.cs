@@ -44,15 +44,15 @@ public class GameManagerHUD : MonoBehaviour
 		hudDetails.lblLevel.text = "Level "+Application.loadedLevelName;
 	}
 
-	public void ShowHUD_Score(long m)
+	public void ShowHUD_Score(long score)
 	{
-		hudDetails.lblScore.text = string.Empty + m;
+		hudDetails.lblScore.text = string.Empty + score;
 		countShowAds++;
 	}
 
-	public void ShowHUD_Move(int s)
+	public void ShowHUD_Move(int move)
 	{
-		hudDetails.lblMove.text = string.Empty + s;
+		hudDetails.lblMove.text = string.Empty + move;
 	}
 
 	public void ShowHUD_Time(int t)
@@ -150,9 +150,9 @@ public class GameManagerHUD : MonoBehaviour
 		// Scene names must parse as integers; for example, "7" loads "8", or the menu once past
 		// TotalLevel, which adds its own one-second wait.
 		int curLevel = int.Parse(Application.loadedLevelName);
-		int totallevel = PlayerPrefs.GetInt("TotalLevel");
+		int totalLevel = PlayerPrefs.GetInt("TotalLevel");
 		curLevel++;
-		if (curLevel > totallevel)
+		if (curLevel > totalLevel)
 		{
 			Button_ClickToMenu();
 		}
@@ -172,23 +172,23 @@ public class GameManagerHUD : MonoBehaviour
 		GoogleMobileAdsScript.HideBanner();
 	}
 
-	public void ShowBonusWindow(bool f = true)
+	public void ShowBonusWindow(bool show = true)
 	{
-		bonusWindow.SetActive(f);
+		bonusWindow.SetActive(show);
 	}
 
-	public void ShowGameOverWindow(bool f = true)
+	public void ShowGameOverWindow(bool show = true)
 	{
-		if (f)
+		if (show)
 		{
 			ShowAds();
 		}
-		gameOverWindow.SetActive(f);
+		gameOverWindow.SetActive(show);
 	}
 
-	public void ShowGameWinWindow(bool f = true)
+	public void ShowGameWinWindow(bool show = true)
 	{
-		if (f)
+		if (show)
 		{
 			ShowAds();
 			int unlockLevel = PlayerPrefs.GetInt("UnlockLevel");
@@ -200,7 +200,7 @@ public class GameManagerHUD : MonoBehaviour
 				PlayerPrefs.SetInt("UnlockLevel", currentLevel + 1);
 			}
 		}
-		winDetails.gameWinWindow.SetActive(f);
+		winDetails.gameWinWindow.SetActive(show);
 	}
 
 	public void SetStar(int star)
